@@ -1,0 +1,15 @@
+using MT3Q2.ITest;
+
+namespace MT3Q2.Test2
+{
+    public static class Creator
+    {
+        /// <summary>
+        /// Each call returns a new RealTest2, typed only as ITest.
+        /// </summary>
+        public static ITest.ITest CreateInstance()
+        {
+            return new RealTest2();
+        }
+    }
+}

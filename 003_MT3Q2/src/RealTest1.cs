@@ -1,0 +1,44 @@
+using System;
+
+namespace MT3Q2
+{
+    /// <summary>
+    /// Contract each harness test implements: test() runs the check and reports pass with true,
+    /// id() names the test in output.
+    /// </summary>
+    public interface ITest
+    {
+        bool test();
+        string id();
+    }
+}
+
+namespace MT3Q2.Test1
+{
+    public class RealTest1 : ITest
+    {
+        public bool test()
+        {
+            // Always true, so this test never fails.
+            return true;
+        }
+
+        public string id()
+        {
+            return "RealTest1";
+        }
+
+        static void Main()
+        {
+            // Local shares the class name; later member calls resolve through the instance.
+            RealTest1 RealTest1 = new RealTest1();
+            bool result = RealTest1.test();
+
+            if (result)
+                Console.Write("\n  {0} passed", RealTest1.id());
+            else
+                Console.Write("\n  {0} failed", RealTest1.id());
+            Console.Write("\n");
+        }
+    }
+}
