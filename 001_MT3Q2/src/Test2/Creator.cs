@@ -1,4 +1,4 @@
-using MT3Q2.ITest;
+using MT3Q2;
 
 namespace MT3Q2.Test2
 {
@@ -7,7 +7,7 @@ namespace MT3Q2.Test2
         /// <summary>
         /// Each call returns a new RealTest2, typed only as ITest.
         /// </summary>
-        public static ITest.ITest CreateInstance()
+        public static ITest CreateInstance()
         {
             return new RealTest2();
         }
