@@ -119,6 +119,20 @@ namespace Tests
         }
 
         [Fact]
+        public void readersAnsweringEachOtherNeverMissAnItem()
+        {
+            BlockingQueue<int> requests = new BlockingQueue<int>();
+            BlockingQueue<int> replies = new BlockingQueue<int>();
+            Thread echo = new Thread(() => { for (int i = 0; i < 500000; ++i) replies.enQ(requests.deQ()); });
+            echo.IsBackground = true;
+            echo.Start();
+            Thread asker = new Thread(() => { for (int i = 0; i < 500000; ++i) { requests.enQ(i); replies.deQ(); } });
+            asker.IsBackground = true;
+            asker.Start();
+            Assert.True(asker.Join(60000));
+        }
+
+        [Fact]
         public void itemsLeaveInOrderAndClearEmpties()
         {
             BlockingQueue<int> q = new BlockingQueue<int>();

@@ -28,17 +28,17 @@ namespace MT2Q2
             listBox1.Items.Add(name);
         }
 
-        private void ThreadProc()
+        private void ThreadProc(object path)
         {
             // A failure listing files or subfolders reports "Can't open path" and ends the search
-            // at this level.
+            // at this level. The folder comes as an argument, so a search started meanwhile
+            // can't move this one to another folder.
             try
             {
-                string[] files = Directory.GetFiles(path_);
+                string[] files = Directory.GetFiles(path as string);
                 if (files.Length == 0)
                 {
-                    DispatchToUIThread("no files found on " + path_);
-                    return;
+                    DispatchToUIThread("no files found on " + path);
                 }
                 foreach (string tmp in files)
                 {
@@ -46,22 +46,21 @@ namespace MT2Q2
                     // remaining files be searched.
                     try
                     {
-                        StreamReader reader = File.OpenText(tmp);
-                        string text = reader.ReadToEnd();
-                        if (text.Contains(pattern_)) DispatchToUIThread(System.IO.Path.GetFileName(tmp));
+                        using (StreamReader reader = File.OpenText(tmp))
+                        {
+                            string text = reader.ReadToEnd();
+                            if (text.Contains(pattern_)) DispatchToUIThread(System.IO.Path.GetFileName(tmp));
+                        }
                     }
                     catch (Exception e)
                     {
                         DispatchToUIThread(e.Message);
                     }
                 }
-                string[] dirs = Directory.GetDirectories(path_);
+                string[] dirs = Directory.GetDirectories(path as string);
                 foreach(string dir in dirs)
                 {
-                    // ThreadProc reads its folder from path_, so it is set to each subfolder
-                    // before the recursive call searches that subfolder.
-                    path_ = dir;
-                    ThreadProc();
+                    ThreadProc(dir);
                 }
             }
             catch
@@ -84,8 +83,8 @@ namespace MT2Q2
             path_ = pathTextBox.Text;
             pattern_ = patternTextBox.Text;
             // Searching on a separate thread keeps the window responsive while results arrive.
-            Thread thread = new Thread(ThreadProc);
-            thread.Start();
+            Thread thread = new Thread(new ParameterizedThreadStart(ThreadProc));
+            thread.Start(path_);
         }
     }
 }

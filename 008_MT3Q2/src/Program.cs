@@ -40,9 +40,11 @@ namespace MT3Q2
             // With the shell off, the child runs the file directly and writes into this console.
             psi.UseShellExecute = false;
 
-            Process p = Process.Start(psi);
-            // Waiting keeps each test's output from interleaving with the next stage.
-            p.WaitForExit();    // wait for child to return
+            using (Process p = Process.Start(psi))
+            {
+                // Waiting keeps each test's output from interleaving with the next stage.
+                p.WaitForExit();    // wait for child to return
+            }
         }
         static void Main(string[] args)
         {

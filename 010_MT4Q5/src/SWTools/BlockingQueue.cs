@@ -40,11 +40,14 @@ namespace SWTools
             {
                 // Loops and rechecks the count under the lock, because another reader may take the
                 // item between waking and locking.
-                if (size() == 0)
+                // The count is checked and the event reset under one lock, so an enQ between the
+                // two can't have its signal erased.
+                lock (blockingQ)
                 {
-                    ev.Reset();
-                    ev.WaitOne();
+                    if (blockingQ.Count == 0)
+                        ev.Reset();
                 }
+                ev.WaitOne();
                 lock (blockingQ)
                 {
                     if (blockingQ.Count != 0)
