@@ -14,8 +14,7 @@ namespace SWTools
 
         public BlockingQueue()
         {
-            Queue<T> q = new Queue<T>();
-            blockingQ = q;
+            blockingQ = new Queue<T>();
             ev = new ManualResetEvent(false);
         }
 
