@@ -14,14 +14,14 @@ namespace MT1Q2
     {
         private string path_;
         private string pattern_;
-        private Action<string> filename;
+        private Action<string> callee;
 
         public MainWindow()
         {
             InitializeComponent();
             // Dispatcher.Invoke takes a Delegate, so the method group is stored as a typed
             // Action<string>.
-            filename = addFileName;
+            callee = addFileName;
         }
 
         private void addFileName(string name) 
@@ -60,7 +60,7 @@ namespace MT1Q2
             object[] parameters = new object[] { arg };
             // Invoke is synchronous: the worker waits until the UI thread has added the item,
             // since only the UI thread may touch filesListBox.
-            this.Dispatcher.Invoke(filename, parameters);
+            this.Dispatcher.Invoke(callee, parameters);
         }
 
         private void findButton_Click(object sender, RoutedEventArgs e)

@@ -40,16 +40,16 @@ namespace MT2Q2
                 {
                     DispatchToUIThread("no files found on " + path);
                 }
-                foreach (string tmp in files)
+                foreach (string filename in files)
                 {
                     // A per-file catch reports that file's error in the list and lets the
                     // remaining files be searched.
                     try
                     {
-                        using (StreamReader reader = File.OpenText(tmp))
+                        using (StreamReader reader = File.OpenText(filename))
                         {
                             string text = reader.ReadToEnd();
-                            if (text.Contains(pattern_)) DispatchToUIThread(System.IO.Path.GetFileName(tmp));
+                            if (text.Contains(pattern_)) DispatchToUIThread(System.IO.Path.GetFileName(filename));
                         }
                     }
                     catch (Exception e)
