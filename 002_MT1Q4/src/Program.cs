@@ -34,10 +34,10 @@ namespace MT1Q4
             Console.Write("\n   MT1Q4 - Test Suite Query");
             Console.Write("\n ===========================\n");
 
-            Program MT1Q4 = new Program();
+            Program prog = new Program();
 
             // Top level of XML in file
-            XDocument MT1Q4Doc = XDocument.Parse(MT1Q4.fileRefXML);
+            XDocument MT1Q4Doc = XDocument.Parse(prog.fileRefXML);
 
 
             // Querying from the document root, an element named other than testSuite yields an
@@ -53,7 +53,7 @@ namespace MT1Q4
             // Union removes duplicates, so a name listed twice, or under both testlib and
             // inputfile, prints once; libraries come first in their document order, then input
             // files not already shown.
-            MT1Q4.show(filelib.Union(fileInput));
+            prog.show(filelib.Union(fileInput));
         }
 
 

@@ -30,14 +30,13 @@ namespace MT3Q2.Test1
 
         static void Main()
         {
-            // Local shares the class name; later member calls resolve through the instance.
-            RealTest1 RealTest1 = new RealTest1();
-            bool result = RealTest1.test();
+            RealTest1 t = new RealTest1();
+            bool result = t.test();
 
             if (result)
-                Console.Write("\n  {0} passed", RealTest1.id());
+                Console.Write("\n  {0} passed", t.id());
             else
-                Console.Write("\n  {0} failed", RealTest1.id());
+                Console.Write("\n  {0} failed", t.id());
             Console.Write("\n");
         }
     }
