@@ -83,7 +83,7 @@ namespace MT2Q2
             path_ = pathTextBox.Text;
             pattern_ = patternTextBox.Text;
             // Searching on a separate thread keeps the window responsive while results arrive.
-            Thread thread = new Thread(new ParameterizedThreadStart(ThreadProc));
+            Thread thread = new Thread(ThreadProc);
             thread.Start(path_);
         }
     }
